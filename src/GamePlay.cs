@@ -351,9 +351,9 @@ public class GamePlay : MonoBehaviour
 				OutputPretext = "lost";
 			}
 			pdt.SetText ("You " + OutputPretext + " " + GameUtil.formatGameCurrency(moneyWon));
-			// This tests the winnings of this spin alone, not the running total, and is skipped on
-			// day 7, where the day ends normally.
-			if (day < 7 && moneyWon >= money_goal) {
+			// This tests the money held after this spin, and is skipped on day 7, where the day ends
+			// normally.
+			if (day < 7 && money + moneyWon >= money_goal) {
 				pba.addButton (new ButtonInfo ("Return to Your Room", actionScene_DemonImpressed, string.Empty));
 			}
 			else {

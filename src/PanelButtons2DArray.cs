@@ -34,6 +34,9 @@ public class PanelButtons2DArray : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		LoadButtons ();
+		PlaceButtons ();
+		InsertButtonText ();
 	}
 	
 	private void LoadButtons () {
@@ -50,10 +53,9 @@ public class PanelButtons2DArray : MonoBehaviour {
 			// Fill the row with a #number of buttons equal to the cols variable
 			if (button.gameObject.tag == "Square") {
 				for (int j = 0; j < cols; j++) {
-					// Instances are parented to this panel's parent, not to the panel itself.
 					GameObject prefabButton = Instantiate(button, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity) as GameObject;	
 					// Set the button as a child of the panel
-					prefabButton.gameObject.transform.SetParent(transform.parent);
+					prefabButton.gameObject.transform.SetParent(transform);
 					// Add the button prefab to the 2D Button array
 					button2DArray[button2DArray.Count-1].Add(prefabButton);
 				}
