@@ -276,7 +276,7 @@ namespace UnityEngine {
 			List<GameObject> now = doomed;
 			doomed = new List<GameObject> ();
 			foreach (GameObject g in now.Distinct ()) {
-				foreach (MonoBehaviour b in Components (g, false).OfType<MonoBehaviour> ().Where (b => b.awoken)) {
+				foreach (MonoBehaviour b in Components (g, false).OfType<MonoBehaviour> ().Where (b => b.awoken).ToList ()) {
 					Call (b, "OnDestroy");
 				}
 				g.transform.Detach ();
@@ -284,14 +284,14 @@ namespace UnityEngine {
 		}
 
 		internal static List<Component> Components () {
-			return roots.ToList ().SelectMany (r => Components (r, true)).ToList ();
+			return roots.SelectMany (r => Components (r, true)).ToList ();
 		}
 
 		internal static IEnumerable<Component> Components (GameObject g, bool activeOnly) {
 			if (activeOnly && !g.activeSelf) {
 				return Enumerable.Empty<Component> ();
 			}
-			return g.components.Concat (g.transform.children.SelectMany (c => Components (c.gameObject, activeOnly))).ToList ();
+			return g.components.Concat (g.transform.children.SelectMany (c => Components (c.gameObject, activeOnly)));
 		}
 	}
 }
