@@ -84,7 +84,7 @@ public class PanelButtons2DArray : MonoBehaviour {
 		Debug.Log(panelXSegment + " " + panelYSegment);
 		// Loop through the 2D button array
 		for (int i = 0; i < rows; i++) {
-			for (int j = 0; j < cols; j++) {
+			for (int j = 0; j < button2DArray[i].Count; j++) {
 				button2DArray[i][j].GetComponent<RectTransform>().sizeDelta = new Vector2(panelXSegment, panelYSegment);
 				// This sets the world position, measured from the origin rather than from the
 				// panel.
