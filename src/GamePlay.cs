@@ -26,9 +26,6 @@ public class GamePlay : MonoBehaviour
 	private int money = 10000;
 	// amount of money player currently has
 
-	static GamePlay ()
-	{ }
-
 	// Use this for initialization
 	void
 	Start ()

@@ -31,9 +31,6 @@ public class PanelButtonsArray : MonoBehaviour {
 
 	public List<ButtonInfo> buttonInfoList = new List<ButtonInfo>();
 	
-	static PanelButtonsArray () 
-	{ }
-
 	public static PanelButtonsArray getSingleton () {
 		return singleton;
 	}

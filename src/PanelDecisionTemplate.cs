@@ -25,9 +25,6 @@ public class PanelDecisionTemplate : MonoBehaviour
 	private Text text ;
 	private RectTransform buttonsPanel ;
 
-	static PanelDecisionTemplate ()
-	{ }
-
 	// Use this for initialization
 	void Awake () {
 		rectTransform = GetComponent<RectTransform> ();
