@@ -340,11 +340,9 @@ public class GamePlay : MonoBehaviour
 			pba.addButton (new ButtonInfo ("Return to Your Room", actionScene_DemonVisit, string.Empty));
 		} else {
 			string OutputPretext = string.Empty;
-			string OutputNegative = string.Empty; // placeholder value in case of loss
 			if (moneyWon > 0) {
 				OutputPretext = "earned";
 			} else {
-				OutputNegative = "-";
 				OutputPretext = "lost";
 			}
 			pdt.SetText ("You " + OutputPretext + " " + GameUtil.formatGameCurrency(moneyWon));

@@ -44,8 +44,7 @@ public class PanelButtons2DArray : MonoBehaviour {
 		Object[] sourceButtons = Resources.LoadAll(squareButtonsPath, typeof(GameObject));
 
 		// Loop through the list of prefab assets
-		foreach (GameObject obj in sourceButtons) {
-			GameObject button = (GameObject)obj;
+		foreach (GameObject button in sourceButtons) {
 			// Add a new row to the 2D button array
 			rows++;
 			button2DArray.Add(new List<GameObject>());

@@ -8,7 +8,7 @@ public class Rooms {
 	public static void ClearScene() {
 		Scene3DController cont = Scene3DController.getSingleton();
 		// Passing null matches no camera, so every camera is turned off.
-		cont.setCamera ((GameObject) null);
+		cont.setCamera (null);
 		cont.destroyObjects ();
 	}
 

@@ -10,7 +10,7 @@ public class TestLoadPanel : MonoBehaviour {
         this.enabled = false;
 		PanelButtonsArray p1 = PanelButtonsArray.getSingleton();
 		if (p1 != null) {
-			ButtonInfo bi = new ButtonInfo("Hello", new ButtonInfo.ButtonCallback (hello), "");
+			ButtonInfo bi = new ButtonInfo("Hello", hello, "");
 			p1.addButton(bi);
 		} else {
 			Debug.LogError("missing panel buttons array singleton!");
