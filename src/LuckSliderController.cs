@@ -29,7 +29,7 @@ public class LuckSliderController : MonoBehaviour{
 		else {
 			// Example: luck 3 gives 0.6. Any value outside 0 to 5 is clamped to the slider's
 			// limits.
-			slider.value = Mathf.Clamp01(GamePlay.getSingleton().getLuck() / 5.0f);
+			slider.value = Mathf.Clamp01((float) GamePlay.getSingleton().getLuck() / GamePlay.getSingleton().getMaxLuck());
 		}
 	}
 
